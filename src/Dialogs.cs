@@ -1,0 +1,10 @@
+/// <summary>
+/// The screens that dumperscript.ShowDialog draws.
+/// </summary>
+public enum Dialogs
+{
+    Success,
+    Crashed,
+    TimeOver,
+    Paused
+}
