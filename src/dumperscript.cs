@@ -558,6 +558,11 @@ public class dumperscript : MonoBehaviour
             }
         }
 
+        if (GUI.Button(CameraRect, string.Empty, CameraButtonStyle))
+        {
+            setCameraView();
+        }
+
         GUI.skin = mainskin;
     }
 

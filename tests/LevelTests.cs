@@ -10,7 +10,7 @@ public class LevelTests
     {
         string frame = new LevelRun().Frame("");
 
-        Assert.Contains("gui: accelerator 720,335,60,139 parking 660,180,130,130 brake 610,405,111,69 pause 10,9,90,90 \"Time : ", frame);
+        Assert.Contains("gui: accelerator 720,335,60,139 parking 660,180,130,130 brake 610,405,111,69 pause 10,9,90,90 camera 730,9,60,59 \"Time : ", frame);
         Assert.Contains("lights off/off", frame);
     }
 }
