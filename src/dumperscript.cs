@@ -647,10 +647,10 @@ public class dumperscript : MonoBehaviour
                             isMenuAds = true;
                             gmstate = gamestate.play;
                             ((AudioSource)GameObject.Find("Camera").GetComponent(typeof(AudioSource))).enabled = true;
-                            // Extends the countdown by the gap between the current level time and
-                            // the startTime saved in timer when the pause began, since Etimer is
-                            // timeDuration minus startTime.
-                            timeDuration += Time.timeSinceLevelLoad - timer;
+                            // Extends the countdown by the level time that passed while it was frozen:
+                            // startTime's whole-second value now minus the one saved in timer when
+                            // the pause began, since Etimer is timeDuration minus startTime.
+                            timeDuration += (int)(Time.timeSinceLevelLoad + 1) - timer;
                             GameObject.Find("AllAdsCallings").gameObject.BroadcastMessage("hideadss", SendMessageOptions.DontRequireReceiver);
                         }
 

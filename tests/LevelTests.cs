@@ -127,6 +127,7 @@ public class LevelTests
         Assert.Contains("pause-menu-frame", frames[0]);
         Assert.Contains("frame 2 time 0.02 ", frames[1]);
         Assert.StartsWith("gui: " + Accelerator, frames[3].Split('\n')[1]);
+        Assert.Contains("\"Time : 02:40\"", frames[4]);
         Assert.Contains("frame 5 time 0.04 ", frames[4]);
         Assert.Contains("pause-menu-frame", frames[4]);
         Assert.Contains("load: 1", frames[6]);
