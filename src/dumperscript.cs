@@ -1,13 +1,10 @@
 using System;
 using UnityEngine;
-using Boo.Lang;
-using UnityScript.Lang;
 
 /// <summary>
 /// Drives the player truck: wheel torque, brakes and gears, touch tracking, parking and crash
 /// checks, the countdown, and the pause, success, crash and time-over screens.
 /// </summary>
-[System.Serializable]
 public class dumperscript : MonoBehaviour
 {
     public WheelCollider FrontLeftWheel;
@@ -796,10 +793,6 @@ public class dumperscript : MonoBehaviour
     }
 
     public virtual void leadboltwall()
-    {
-    }
-
-    public virtual void Main()
     {
     }
 }
