@@ -189,7 +189,7 @@ public class dumperscript : MonoBehaviour
         labels.fontSize = GetWidth(36);
         labels.font = (Font)Resources.Load("28 Days Later_0");
         labels.fontStyle = FontStyle.Bold;
-        myJoint = (ConfigurableJoint)GetComponent("ConfigurableJoint");
+        myJoint = GetComponent<ConfigurableJoint>();
         GetComponent<AudioSource>().PlayOneShot(enginstartsound);
         GetComponent<AudioSource>().clip = Idlesound;
         // Starts the idle clip 2 seconds after the start sound is fired, as the AudioSource's main
@@ -230,10 +230,10 @@ public class dumperscript : MonoBehaviour
                 timer = startTime;
                 // Sleep stops the rigidbody until something wakes it, such as a collision or a new
                 // force.
-                GetComponent<Rigidbody>().GetComponent<Rigidbody>().Sleep();
+                GetComponent<Rigidbody>().Sleep();
                 isPaused = true;
                 MonoBehaviour.print("paused ads casey");
-                ((AudioSource)GameObject.Find("Camera").GetComponent(typeof(AudioSource))).enabled = false;
+                GameObject.Find("Camera").GetComponent<AudioSource>().enabled = false;
             }
             else
             {
@@ -307,7 +307,7 @@ public class dumperscript : MonoBehaviour
             }
         }
 
-        ((dumpertuchsteering)GetComponent(typeof(dumpertuchsteering))).enabled = true;
+        GetComponent<dumpertuchsteering>().enabled = true;
         // Torque falls as the ratio rises. EngineTorque 50, ratio 5 and simplevaue 1 give 10. A
         // zero ratio gives infinite torque.
         FrontLeftWheel.motorTorque = EngineTorque / GearRatio[CurrentGear] * simplevaue;
@@ -402,23 +402,23 @@ public class dumperscript : MonoBehaviour
         {
             playstate();
             Time.timeScale = 1;
-            ((dumpertuchsteering)GetComponent(typeof(dumpertuchsteering))).enabled = true;
+            GetComponent<dumpertuchsteering>().enabled = true;
         }
 
         // Success is checked before crash, so if both flags are set the success screen wins. Every
         // end screen also requires that the game is not paused.
         if (levelCompleted && ! isCrashed && ! isPaused)
         {
-            GetComponent<Rigidbody>().GetComponent<Rigidbody>().Sleep();
+            GetComponent<Rigidbody>().Sleep();
             PlayerPrefs.SetInt(Application.loadedLevelName, score);
             // Stores the next level index under its own key: at level index 3 this writes
             // LockedLevel4 = 4.
             PlayerPrefs.SetInt("LockedLevel" + (Application.loadedLevel + 1), Application.loadedLevel + 1);
             PlayerPrefs.Save();
-            ((AudioSource)GameObject.Find("Camera").GetComponent(typeof(AudioSource))).enabled = false;
+            GameObject.Find("Camera").GetComponent<AudioSource>().enabled = false;
             score = (int)(timeDuration - startTime);
             GetComponent<AudioSource>().Pause();
-            ((dumpertuchsteering)GetComponent(typeof(dumpertuchsteering))).enabled = false;
+            GetComponent<dumpertuchsteering>().enabled = false;
             gmstate = gamestate.nonplay;
             // isleadAds makes these broadcasts, and the timeScale 0 here, happen once per level
             // load. Start sets it back to true.
@@ -438,11 +438,11 @@ public class dumperscript : MonoBehaviour
         {
             if (isCrashed && ! isPaused && ! levelCompleted)
             {
-                GetComponent<Rigidbody>().GetComponent<Rigidbody>().Sleep();
+                GetComponent<Rigidbody>().Sleep();
                 GetComponent<AudioSource>().Pause();
                 gmstate = gamestate.nonplay;
                 ShowDialog(Dialogs.Crashed);
-                ((dumpertuchsteering)GetComponent(typeof(dumpertuchsteering))).enabled = false;
+                GetComponent<dumpertuchsteering>().enabled = false;
                 if (isDeathAds)
                 {
                     Debug.Log("Ads Placed crashed22222222222222222222222222222222");
@@ -476,8 +476,8 @@ public class dumperscript : MonoBehaviour
         if (timeOver && ! isCrashed)
         {
             GetComponent<AudioSource>().Pause();
-            GetComponent<Rigidbody>().GetComponent<Rigidbody>().Sleep();
-            ((dumpertuchsteering)GetComponent(typeof(dumpertuchsteering))).enabled = false;
+            GetComponent<Rigidbody>().Sleep();
+            GetComponent<dumpertuchsteering>().enabled = false;
             gmstate = gamestate.nonplay;
             if (isDeathAds)
             {
@@ -494,8 +494,8 @@ public class dumperscript : MonoBehaviour
         if (isPaused && ! timeOver && ! isCrashed)
         {
             GetComponent<AudioSource>().Pause();
-            GetComponent<Rigidbody>().GetComponent<Rigidbody>().Sleep();
-            ((dumpertuchsteering)GetComponent(typeof(dumpertuchsteering))).enabled = false;
+            GetComponent<Rigidbody>().Sleep();
+            GetComponent<dumpertuchsteering>().enabled = false;
             gmstate = gamestate.nonplay;
             ShowDialog(Dialogs.Paused);
             Time.timeScale = 0;
@@ -543,8 +543,8 @@ public class dumperscript : MonoBehaviour
             isPaused = true;
             GetComponent<AudioSource>().Pause();
             timer = startTime;
-            GetComponent<Rigidbody>().GetComponent<Rigidbody>().Sleep();
-            ((AudioSource)GameObject.Find("Camera").GetComponent(typeof(AudioSource))).enabled = false;
+            GetComponent<Rigidbody>().Sleep();
+            GameObject.Find("Camera").GetComponent<AudioSource>().enabled = false;
             // isMenuAds allows one ad broadcast per pause. Resume, Restart and Menu set it back to
             // true.
             if (isMenuAds)
@@ -594,14 +594,14 @@ public class dumperscript : MonoBehaviour
             {
                 GUI.BeginGroup(GroupRect);
                 GUI.DrawTexture(new Rect(GetWidth(50), GetHeight(50), GetWidth(700), GetHeight(370)), levelfailedtxture);
-                ((AudioSource)GameObject.Find("Camera").GetComponent(typeof(AudioSource))).enabled = false;
+                GameObject.Find("Camera").GetComponent<AudioSource>().enabled = false;
                 if (GUI.Button(new Rect(GetWidth(320), GetHeight(250), GetWidth(130), GetHeight(50)), string.Empty, RestartButtonStyle))
                 {
                     Application.LoadLevel(Application.loadedLevelName);
                     // isCrashed is static, so it is cleared here; Start clears it again in the
                     // reloaded scene.
                     isCrashed = false;
-                    ((AudioSource)GameObject.Find("Camera").GetComponent(typeof(AudioSource))).enabled = true;
+                    GameObject.Find("Camera").GetComponent<AudioSource>().enabled = true;
                     GameObject.Find("AllAdsCallings").gameObject.BroadcastMessage("hideadss", SendMessageOptions.DontRequireReceiver);
                 }
 
@@ -618,7 +618,7 @@ public class dumperscript : MonoBehaviour
                 {
                     GUI.BeginGroup(GroupRect);
                     GUI.DrawTexture(new Rect(GetWidth(50), GetHeight(50), GetWidth(700), GetHeight(370)), levelfailedtxture);
-                    ((AudioSource)GameObject.Find("Camera").GetComponent(typeof(AudioSource))).enabled = false;
+                    GameObject.Find("Camera").GetComponent<AudioSource>().enabled = false;
                     if (GUI.Button(new Rect(GetWidth(320), GetHeight(250), GetWidth(130), GetHeight(50)), string.Empty, RestartButtonStyle))
                     {
                         Application.LoadLevel(Application.loadedLevelName);
@@ -643,7 +643,7 @@ public class dumperscript : MonoBehaviour
                             isPaused = false;
                             isMenuAds = true;
                             gmstate = gamestate.play;
-                            ((AudioSource)GameObject.Find("Camera").GetComponent(typeof(AudioSource))).enabled = true;
+                            GameObject.Find("Camera").GetComponent<AudioSource>().enabled = true;
                             // Extends the countdown by the level time that passed while it was frozen:
                             // startTime's whole-second value now minus the one saved in timer when
                             // the pause began, since Etimer is timeDuration minus startTime.

@@ -30,16 +30,6 @@ namespace UnityEngine
         {
             return gameObject.GetComponent<T>();
         }
-
-        public Component GetComponent(Type type)
-        {
-            return gameObject.GetComponent(type);
-        }
-
-        public Component GetComponent(string type)
-        {
-            return gameObject.GetComponent(type);
-        }
     }
 
     public class Behaviour : Component
@@ -109,17 +99,7 @@ namespace UnityEngine
 
         public T GetComponent<T>() where T : Component
         {
-            return (T)GetComponent(typeof(T));
-        }
-
-        public Component GetComponent(Type type)
-        {
-            return components.FirstOrDefault(type.IsInstanceOfType);
-        }
-
-        public Component GetComponent(string type)
-        {
-            return components.FirstOrDefault(component => component.GetType().Name == type);
+            return components.OfType<T>().FirstOrDefault();
         }
 
         public void BroadcastMessage(string methodName, SendMessageOptions options)
