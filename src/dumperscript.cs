@@ -318,40 +318,40 @@ public class dumperscript : MonoBehaviour
         // Overwrites the front brake torque set above with the same brakevaue.
         FrontLeftWheel.brakeTorque = brakevaue;
         FrontRightWheel.brakeTorque = brakevaue;
-        foreach (dumperTouchTracker dumpertrackers in trackers)
+        foreach (dumperTouchTracker tracker in trackers)
         {
-            dumpertrackers.Clean();
+            tracker.Clean();
         }
 
-        foreach (Touch dumpertouchs in Input.touches)
+        foreach (Touch touch in Input.touches)
         {
             // A missing key in a Hashtable reads as null, which sends a new finger to
             // BeginTracking.
-            dumperTouchTracker dumpertouchtracker = (dumperTouchTracker)trackerLookup[dumpertouchs.fingerId];
-            if (dumpertouchtracker != null)
+            dumperTouchTracker tracker = (dumperTouchTracker)trackerLookup[touch.fingerId];
+            if (tracker != null)
             {
-                dumpertouchtracker.Update(dumpertouchs);
+                tracker.Update(touch);
             }
             else
             {
-                dumpertouchtracker = BeginTracking(dumpertouchs);
+                BeginTracking(touch);
             }
         }
 
         // Trackers to end are collected into a separate list first, because removing from trackers
         // while enumerating it throws InvalidOperationException.
-        System.Collections.ArrayList dumpertouchtrackerlist = new System.Collections.ArrayList();
-        foreach (dumperTouchTracker dumpertouchtracker2 in trackers)
+        System.Collections.ArrayList endedTrackers = new System.Collections.ArrayList();
+        foreach (dumperTouchTracker tracker in trackers)
         {
-            if (! dumpertouchtracker2.isDirty)
+            if (! tracker.isDirty)
             {
-                dumpertouchtrackerlist.Add(dumpertouchtracker2);
+                endedTrackers.Add(tracker);
             }
         }
 
-        foreach (dumperTouchTracker dumpertouchtracker3 in dumpertouchtrackerlist)
+        foreach (dumperTouchTracker tracker in endedTrackers)
         {
-            EndTracking(dumpertouchtracker3);
+            EndTracking(tracker);
         }
     }
 
@@ -360,9 +360,9 @@ public class dumperscript : MonoBehaviour
     /// </summary>
     public virtual void OnCollisionEnter(Collision collision)
     {
-        foreach (ContactPoint dumpercontacts in collision.contacts)
+        foreach (ContactPoint contact in collision.contacts)
         {
-            if (dumpercontacts.otherCollider.tag.Equals("Aicar"))
+            if (contact.otherCollider.tag.Equals("Aicar"))
             {
                 isCrashed = true;
             }
@@ -371,10 +371,10 @@ public class dumperscript : MonoBehaviour
 
     public virtual dumperTouchTracker BeginTracking(Touch touch)
     {
-        dumperTouchTracker dumpertracker = new dumperTouchTracker(touch);
-        trackers.Add(dumpertracker);
-        trackerLookup[touch.fingerId] = dumpertracker;
-        return dumpertracker;
+        dumperTouchTracker tracker = new dumperTouchTracker(touch);
+        trackers.Add(tracker);
+        trackerLookup[touch.fingerId] = tracker;
+        return tracker;
     }
 
     public virtual void EndTracking(dumperTouchTracker tracker)
