@@ -644,9 +644,10 @@ public class dumperscript : MonoBehaviour
                             isMenuAds = true;
                             gmstate = gamestate.play;
                             GameObject.Find("Camera").GetComponent<AudioSource>().enabled = true;
-                            // Extends the countdown by the level time that passed while it was frozen:
-                            // startTime's whole-second value now minus the one saved in timer when
-                            // the pause began, since Etimer is timeDuration minus startTime.
+                            // Extends the countdown by the level time that passed while it was
+                            // frozen: startTime's whole-second value now minus the one saved in
+                            // timer when the pause began, since Etimer is timeDuration minus
+                            // startTime.
                             timeDuration += (int)(Time.timeSinceLevelLoad + 1) - timer;
                             GameObject.Find("AllAdsCallings").gameObject.BroadcastMessage("hideadss", SendMessageOptions.DontRequireReceiver);
                         }
